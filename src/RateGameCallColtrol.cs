@@ -1,0 +1,28 @@
+/*
+ * Keeps one persistent Instance whose CallRate spawns the hc prefab when index is 1 and the vc
+ * prefab for any other index.
+ */
+using UnityEngine;
+
+public class RateGameCallColtrol : MonoBehaviour {
+	public GameObject hc;
+	public GameObject vc;
+	public static RateGameCallColtrol Instance;
+
+
+	// Use this for initialization
+	void Awake () {
+
+		DontDestroyOnLoad (this.gameObject);
+		Instance = this;
+	}
+
+	public void CallRate(int index){
+		if (index == 1) {
+			GameObject obj = Instantiate (hc);
+		} else {
+			GameObject obj = Instantiate (vc);
+		}
+	}
+	
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class SelectMapController : MonoBehaviour
+{
+    public static SelectMapController Instance;
+
+    public int levelUnlocked;
+
+    public GameObject mapForest;
+
+
+
+    void Start()
+    {
+        Instance = this;
+    }
+
+    void Update()
+    {
+
+    }
+
+    public void Forest()
+    {
+        mapForest.SetActive(true);
+    }
+
+    public void disForest()
+    {
+        mapForest.SetActive(false);
+    }
+
+
+    public void backMainMenu()
+    {
+        Application.LoadLevel("MainMenu");
+    }
+}
