@@ -34,6 +34,8 @@ public class DemoScript : MonoBehaviour
 
         interAdControl.setAdListener();
         interAdControl.AdLoaded += HandleAdLoaded;
+        interAdControl.AdError += HandleAdError;
+        interAdControl.AdDismissed += HandleAdDismissed;
 
         if (ConstantSdk.listMoreApp != null && ConstantSdk.listMoreApp.Count > 0)
         {
@@ -130,12 +132,15 @@ public class DemoScript : MonoBehaviour
 
     public void HandleAdLoaded(object sender, AdListenerEventAgr args)
     {
+        Debug.Log("Ad loaded : " + args.param);
     }
     public void HandleAdError(object sender, AdListenerEventAgr args)
     {
+        Debug.Log("Ad error : " + args.param + "  " + args.error);
     }
     public void HandleAdDismissed(object sender, AdListenerEventAgr args)
     {
+        Debug.Log("Ad dismissed : " + args.param);
     }
 
 }

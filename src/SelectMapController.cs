@@ -13,6 +13,7 @@ public class SelectMapController : MonoBehaviour
     void Start()
     {
         Instance = this;
+        levelUnlocked = PlayerPrefs.GetInt("levelUnlock");
     }
 
     void Update()

@@ -34,7 +34,7 @@ namespace SDK.Api
 
         public void exitApp()
         {
-            client.startSDK();
+            client.exitApp();
         }
 
         public void showTest(string str)
