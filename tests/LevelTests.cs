@@ -23,7 +23,7 @@ public class LevelTests : EngineTest
         ballz.gameObject.SendMessage("OnMouseUp");
         Scenes.Wait(0.05f);
         Assert.Equal(2, ballz.BallHealth);
-        Assert.Equal(new[] { -9f, -8f }, Icons());
+        Assert.Equal(new[] { -9f, -8f }, Host.objects.Where(o => o.name == "BallIcon(Clone)").Select(o => o.transform.position.x));
         Assert.Equal(RigidbodyType2D.Dynamic, body.bodyType);
         Assert.Equal(2 * 600 * 0.02f, body.velocity.x, 3);
         Scenes.Wait(0.4f);
@@ -82,10 +82,5 @@ public class LevelTests : EngineTest
         Assert.True(GameManager.Instance.LosePanel.activeSelf);
         Assert.False(GameManager.Instance.WinPanel.activeSelf);
         Assert.Equal(0, Time.timeScale);
-    }
-
-    static float[] Icons()
-    {
-        return Host.objects.Where(o => o.name == "BallIcon(Clone)").Select(o => o.transform.position.x).ToArray();
     }
 }
