@@ -106,16 +106,25 @@ public class Ballz : MonoBehaviour {
 
 
     /// <summary>
-    /// Pressing the ball starts the drag and hides the trail so the pull itself is not drawn.
+    /// Pressing the ball while it waits on Point starts the drag and hides the trail so the pull
+    /// itself is not drawn.
     /// </summary>
     void OnMouseDown()
     {
+        if (!_checktouch)
+        {
+            return;
+        }
         touch = true;
         _DragBall();
         Trail.enabled = false;
     }
     void OnMouseUp()
     {
+        if (!touch)
+        {
+            return;
+        }
         circleCollider2D.radius = 0.3f;
         // Every release costs one shot and removes one icon, however short the pull.
         BallHealth -= 1;

@@ -41,6 +41,7 @@ public class Ballz2 : MonoBehaviour
     public GameObject ballturn5;
 
     private int BallHealth;
+    private bool checkCoroutine = true;
 
     public GameObject FallPanel;
     public GameObject WinPanel;
@@ -87,8 +88,9 @@ public class Ballz2 : MonoBehaviour
                 this.leftLine.enabled = false;
                 this.spring.enabled = false;
 
-                if (BallHealth > 0)
+                if (BallHealth > 0 && checkCoroutine)
                 {
+                    checkCoroutine = false;
                     StartCoroutine(this.returnBall()); // ham 
                 }
 
@@ -104,6 +106,10 @@ public class Ballz2 : MonoBehaviour
 
     private void OnMouseDown()
     {
+        if (rigidBody2D.bodyType == RigidbodyType2D.Dynamic)
+        {
+            return;
+        }
 
         this.touch = true;
 
@@ -115,6 +121,10 @@ public class Ballz2 : MonoBehaviour
 
     private void OnMouseUp()
     {
+        if (!this.touch)
+        {
+            return;
+        }
         BallHealth = BallHealth - 1;
 
         this.touch = false;
@@ -218,6 +228,7 @@ public class Ballz2 : MonoBehaviour
 
         this.rigidBody2D.velocity = new Vector3(0, 0, 0);
         this.spring.enabled = true;
+        checkCoroutine = true;
     }
 
     private IEnumerator checkAllBottle()
@@ -264,7 +275,7 @@ public class Ballz2 : MonoBehaviour
 
     private void checkWinFalse()
     {
-        if (BallHealth == 0)
+        if (BallHealth == 0 && CountBottle < 10)
         {
             StartCoroutine(checkAllBottle());
 
@@ -272,7 +283,7 @@ public class Ballz2 : MonoBehaviour
         else if (CountBottle >= 10)
         {
             WinPanel.SetActive(true);
-            if (BallHealth == 3)
+            if (BallHealth >= 3)
             {
                 Star3.SetActive(true);
             }
@@ -280,7 +291,7 @@ public class Ballz2 : MonoBehaviour
             {
                 Star2.SetActive(true);
             }
-            else if (BallHealth < 1)
+            else if (BallHealth < 2)
             {
                 Star1.SetActive(true);
             }

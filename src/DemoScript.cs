@@ -37,7 +37,7 @@ public class DemoScript : MonoBehaviour
         interAdControl.AdError += HandleAdError;
         interAdControl.AdDismissed += HandleAdDismissed;
 
-        if (ConstantSdk.listMoreApp != null && ConstantSdk.listMoreApp.Count > 0)
+        if (ConstantSdk.listMoreApp != null && ConstantSdk.listMoreApp.Count > 2)
         {
             StartCoroutine(DisplayMoregame((ConstantSdk.listMoreApp[0].icon), btn_mg1));
             StartCoroutine(DisplayMoregame((ConstantSdk.listMoreApp[1].icon), btn_mg2));
@@ -55,14 +55,14 @@ public class DemoScript : MonoBehaviour
         }
         else
         {
-            UnityAction action1 = () => { OnClickMoregame("com.examplestudio.fireboy.watergirl.icegirl.maze"); };
+            UnityAction action1 = () => { OnClickMoregame("https://play.google.com/store/apps/details?id=com.examplestudio.fireboy.watergirl.icegirl.maze"); };
             btn_mg1.GetComponent<Button>().onClick.AddListener(action1);
 
-            UnityAction action2 = () => { OnClickMoregame("com.examplestudio.refclass.hero.alien.india.transform"); };
+            UnityAction action2 = () => { OnClickMoregame("https://play.google.com/store/apps/details?id=com.examplestudio.refclass.hero.alien.india.transform"); };
             btn_mg2.GetComponent<Button>().onClick.AddListener(action2);
 
 
-            UnityAction action3 = () => { OnClickMoregame("ice.fire.water.boy.girl.maze.light.crystal.temp.forest"); };
+            UnityAction action3 = () => { OnClickMoregame("https://play.google.com/store/apps/details?id=ice.fire.water.boy.girl.maze.light.crystal.temp.forest"); };
             btn_mg3.GetComponent<Button>().onClick.AddListener(action3);
         }
     }
@@ -75,6 +75,7 @@ public class DemoScript : MonoBehaviour
 
         img.GetComponent<Image>().sprite = Sprite.Create(wWW.texture, new Rect(0f, 0f, wWW.texture.width, wWW.texture.height), Vector2.zero);
         Debug.Log("Lay dc data anh");
+        wWW.Dispose();
     }
 
     public void OnClickMoregame(string url)

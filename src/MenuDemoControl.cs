@@ -124,6 +124,7 @@ public class MenuDemoControl : MonoBehaviour {
 			}
 		}
 		Debug.Log ("Lay dc data anh");
+		www.Dispose ();
 	}
 	public void OnClickMoregame(string url)
 	{

@@ -13,6 +13,10 @@ public class RateGameCallColtrol : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 
+		if (Instance != null) {
+			Destroy (this.gameObject);
+			return;
+		}
 		DontDestroyOnLoad (this.gameObject);
 		Instance = this;
 	}

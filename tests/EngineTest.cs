@@ -15,6 +15,7 @@ public abstract class EngineTest
         Scenes.Start();
         ConstantSdk.listMoreApp = null;
         AudioControl.enbaleSound = true;
+        RateGameCallColtrol.Instance = null;
         Console.SetOut(log);
     }
 

@@ -75,6 +75,9 @@ public class LevelTests : EngineTest
             Scenes.Wait(2.5f);
             Shoot(Ballz.Instance.gameObject, new Vector3(-8, -3));
         }
+        Ballz.Instance.gameObject.SendMessage("OnMouseDown");
+        Ballz.Instance.gameObject.SendMessage("OnMouseUp");
+        Assert.Equal(0, Ballz.Instance.BallHealth);
 
         Scenes.Wait(3.9f);
         Assert.False(GameManager.Instance.LosePanel.activeSelf);

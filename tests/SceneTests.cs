@@ -15,14 +15,19 @@ public class SceneTests : EngineTest
         GameObject.Find("Level2Button").GetComponent<Button1>().OnClick1(2);
         Scenes.Wait(0.1f);
         Ballz2 ballz = Ballz2.Instance;
-        for (int shot = 0; shot < 2; shot++)
-        {
-            Shoot(ballz.gameObject, new Vector3(-8, -1));
-            Scenes.Wait(7.5f);
-        }
-        Assert.False(ballz.ballturn5.activeSelf || ballz.ballturn4.activeSelf);
-        Assert.True(ballz.ballturn3.activeSelf);
+        Shoot(ballz.gameObject, new Vector3(-8, -1));
+        Scenes.Wait(0.5f);
+        ballz.gameObject.SendMessage("OnMouseDown");
+        ballz.gameObject.SendMessage("OnMouseUp");
+        Scenes.Wait(3.2f);
+        Assert.False(ballz.ballturn5.activeSelf);
+        Assert.True(ballz.ballturn4.activeSelf);
         Assert.Equal(ballz.Point.transform.position, ballz.transform.position);
+        Input.mousePosition = ballz.transform.position;
+        ballz.gameObject.SendMessage("OnMouseDown");
+        Input.mousePosition = new Vector3(-8, -1);
+        Scenes.Wait(0.5f);
+        Assert.NotEqual(ballz.Point.transform.position, ballz.transform.position);
         for (int bottle = 0; bottle < 10; bottle++)
         {
             ballz.BottlesCount();
@@ -50,6 +55,21 @@ public class SceneTests : EngineTest
         Scenes.Wait(0.2f);
         Assert.True(ballz.FallPanel.activeSelf);
         Assert.False(ballz.WinPanel.activeSelf);
+
+        Application.LoadLevel("Level2");
+        Scenes.Wait(0.1f);
+        ballz = Ballz2.Instance;
+        for (int shot = 0; shot < 5; shot++)
+        {
+            Scenes.Wait(3.7f);
+            Shoot(ballz.gameObject, new Vector3(-8, -1));
+        }
+        for (int bottle = 0; bottle < 10; bottle++)
+        {
+            ballz.BottlesCount();
+        }
+        Scenes.Wait(0.05f);
+        Assert.True(ballz.WinPanel.activeSelf && ballz.Star1.activeSelf);
     }
 
     [Fact]
@@ -187,10 +207,14 @@ public class SceneTests : EngineTest
     }
 
     [Fact]
-    public void LandMovesDownFromThree()
+    public void LandMovesDownFromThreeAndUpFromMinusOne()
     {
         Scenes.Open("Level1");
-        Assert.True(GameObject.Find("Land").transform.position.y < 3);
+        Transform land = GameObject.Find("Land").transform;
+        Scenes.Wait(2);
+        Assert.True(land.position.y < 0);
+        Scenes.Wait(1);
+        Assert.True(land.position.y > 0);
     }
 
     [Fact]
@@ -211,14 +235,17 @@ public class SceneTests : EngineTest
         Assert.Contains("Dummy load & show ad with activity, param = game_over", text);
         Assert.Contains("Dummy show ad with activity, param = Time_ads", text);
         Assert.Contains("Show Banner Ads with activity, position = 2", text);
-        Assert.Equal(new[] { "market://details?id=" + Application.identifier, "com.examplestudio.fireboy.watergirl.icegirl.maze" }, Host.OpenedUrls);
+        Assert.Equal(new[] { "market://details?id=" + Application.identifier, "https://play.google.com/store/apps/details?id=com.examplestudio.fireboy.watergirl.icegirl.maze" }, Host.OpenedUrls);
 
+        ConstantSdk.listMoreApp = new[] { new MoreApp { url = "https://example.com/app1" } }.ToList();
         Application.platform = RuntimePlatform.Android;
         Application.LoadLevel("Demo");
         Scenes.Wait(0.1f);
         AndroidJavaProxy listener = (AndroidJavaProxy)Host.AndroidCalls.Single(c => c.call == "a.a.AdConfig.setAdListener").args[0];
         listener.Invoke("onError", new object[] { "game_over", "no fill" });
         Assert.Contains("Ad error : game_over  no fill", log.ToString());
+        GameObject.Find("DemoScript").GetComponent<DemoScript>().btn_mg3.GetComponent<Button>().onClick.Invoke();
+        Assert.EndsWith("?id=ice.fire.water.boy.girl.maze.light.crystal.temp.forest", Host.OpenedUrls.Last());
     }
 
     static string[] Clones()

@@ -15,8 +15,9 @@ public class SdkTests : EngineTest
         Application.platform = RuntimePlatform.Android;
         new BannerAdControl().showBanner(2);
         new InterstitialAdControl().loadAndShowAds("game_over");
+        new InterstitialAdControl().LoadAndShowTimeAds();
 
-        Assert.Equal(new[] { "a.a.AdConfig.showBanner", "a.a.AdConfig.loadAndShowAds" }, Host.AndroidCalls.Select(c => c.call));
+        Assert.Equal(new[] { "a.a.AdConfig.showBanner", "a.a.AdConfig.loadAndShowAds", "a.a.AdConfig.loadAds", "a.a.AdConfig.showAds" }, Host.AndroidCalls.Select(c => c.call));
         Assert.Equal(2, Host.AndroidCalls[0].args[1]);
         Assert.Equal("game_over", Host.AndroidCalls[1].args[0]);
     }

@@ -104,6 +104,11 @@ namespace UnityEngine
 
         public bool isDone { get { return download.IsCompleted; } }
 
+        /// <summary>The stand-in holds no native memory, so there is nothing to release.</summary>
+        public void Dispose()
+        {
+        }
+
         /// <summary>A PNG's size, read from its header.</summary>
         public Texture2D texture
         {

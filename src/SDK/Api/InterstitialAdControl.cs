@@ -36,6 +36,7 @@ namespace SDK.Api
         }
         public void LoadAndShowTimeAds()
         {
+            this.client.loadAds();
             this.client.showAds();
         }
         public void loadAndShowAds(string param)
