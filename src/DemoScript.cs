@@ -39,9 +39,9 @@ public class DemoScript : MonoBehaviour
 
         if (ConstantSdk.listMoreApp != null && ConstantSdk.listMoreApp.Count > 2)
         {
-            StartCoroutine(DisplayMoregame((ConstantSdk.listMoreApp[0].icon), btn_mg1));
-            StartCoroutine(DisplayMoregame((ConstantSdk.listMoreApp[1].icon), btn_mg2));
-            StartCoroutine(DisplayMoregame((ConstantSdk.listMoreApp[2].icon), btn_mg3));
+            StartCoroutine(DisplayMoregame(ConstantSdk.listMoreApp[0].icon, btn_mg1));
+            StartCoroutine(DisplayMoregame(ConstantSdk.listMoreApp[1].icon, btn_mg2));
+            StartCoroutine(DisplayMoregame(ConstantSdk.listMoreApp[2].icon, btn_mg3));
 
             UnityAction action1 = () => { OnClickMoregame(ConstantSdk.listMoreApp[0].url); };
             btn_mg1.GetComponent<Button>().onClick.AddListener(action1);
@@ -69,13 +69,13 @@ public class DemoScript : MonoBehaviour
 
     IEnumerator DisplayMoregame(string url, Image img)
     {
-        WWW wWW = new WWW(url);
+        WWW www = new WWW(url);
 
-        yield return wWW;
+        yield return www;
 
-        img.GetComponent<Image>().sprite = Sprite.Create(wWW.texture, new Rect(0f, 0f, wWW.texture.width, wWW.texture.height), Vector2.zero);
+        img.GetComponent<Image>().sprite = Sprite.Create(www.texture, new Rect(0f, 0f, www.texture.width, www.texture.height), Vector2.zero);
         Debug.Log("Lay dc data anh");
-        wWW.Dispose();
+        www.Dispose();
     }
 
     public void OnClickMoregame(string url)
