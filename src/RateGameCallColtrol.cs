@@ -23,9 +23,9 @@ public class RateGameCallColtrol : MonoBehaviour {
 
 	public void CallRate(int index){
 		if (index == 1) {
-			GameObject obj = Instantiate (hc);
+			Instantiate (hc);
 		} else {
-			GameObject obj = Instantiate (vc);
+			Instantiate (vc);
 		}
 	}
 	

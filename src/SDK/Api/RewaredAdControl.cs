@@ -17,8 +17,7 @@ namespace SDK.Api
         }
         public string getRewardedAdsInfo()
         {
-            string sReturn = client.getRewardedAdsInfo();
-            return sReturn;
+            return client.getRewardedAdsInfo();
         }
         public void setRewardedVideoListener()
         {

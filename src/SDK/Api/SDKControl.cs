@@ -110,8 +110,7 @@ namespace SDK.Api
         {
             AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject joActivity = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-            var packageName = joActivity.Call<string>("getPackageName");
-            return packageName;
+            return joActivity.Call<string>("getPackageName");
         }
         /// <summary>
         /// Rate Game 
